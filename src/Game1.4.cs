@@ -29,6 +29,30 @@ namespace MonstersInSpace
             return i;
         }
 
+        /// <summary>
+        /// True while the B button of TehPlayer's pad is held.
+        /// </summary>
+        bool CheckB()
+        {
+            return GamePad.GetState(TehPlayer).Buttons.B == ButtonState.Pressed;
+        }
+
+        /// <summary>
+        /// True while Start or A of TehPlayer's pad is held.
+        /// </summary>
+        bool CheckStartA()
+        {
+            return GamePad.GetState(TehPlayer).Buttons.Start == ButtonState.Pressed || GamePad.GetState(TehPlayer).Buttons.A == ButtonState.Pressed;
+        }
+
+        /// <summary>
+        /// Brings an angle in radians into the range -pi to pi.
+        /// </summary>
+        float normalizeangle(float angle)
+        {
+            return MathHelper.WrapAngle(angle);
+        }
+
         protected void AddSmallStar(Vector2 Loc, bool left, int angle)
         {
             AddSmallStar(Loc, left, angle, Vector2.Zero);
@@ -36,13 +60,13 @@ namespace MonstersInSpace
 
         protected void AddSmallStar(Vector2 Loc, bool left, int angle, Vector2 Vel)
         {
-            Sprites.Add(new MSprite(T_Star, StarCenter, Loc, left ? Behavior.lsmallstar : Behavior.rsmallstar, false, 0, angle, Vel, Color.White));
+            Sprites.Add(new MSprite(T_Star, StarCenter, Loc, left ? Behavior.star1l : Behavior.star1r, false, 0, angle, Vel, Color.White));
 
             // Five ring slots 72 degrees apart, starting at 36, so they fall at 36, 108, 180, 252
             // and 324 plus the star's own angle.
             for (int a = 36; a < 360; a += 72)
             {
-                Sprites.Add(new MSprite(T_Base, Base1Center, Loc, left ? Behavior.lsmallbase : Behavior.rsmallbase, false, 0 + 44, angle + a, Vel, Color.White));
+                Sprites.Add(new MSprite(T_Base, Base1Center, Loc, left ? Behavior.base1l : Behavior.base1r, false, 0 + 44, angle + a, Vel, Color.White));
                 // Each gun is added straight after its base, so bases and guns alternate in
                 // Sprites.
                 Sprites.Add(new MSprite(T_Gun, GunCenter, Loc, Behavior.gun, false, 0 + 44, 0, Vel, Color.White));
@@ -57,15 +81,15 @@ namespace MonstersInSpace
 
         protected void AddMediumStar(Vector2 Loc, bool left, int angle, Vector2 Vel)
         {
-            Sprites.Add(new MSprite(T_Star, StarCenter, Loc, left ? Behavior.lmediumstar : Behavior.rmediumstar, false, 0, angle, Vel, Color.White));
+            Sprites.Add(new MSprite(T_Star, StarCenter, Loc, left ? Behavior.star2l : Behavior.star2r, false, 0, angle, Vel, Color.White));
 
             for (int a = 36; a < 360; a += 72)
             {
                 // Medium stars put two bases per slot, 20 degrees either side of the slot angle,
                 // giving ten bases and ten guns.
-                Sprites.Add(new MSprite(T_Base, Base2bCenter, Loc, left ? Behavior.lmediumbase : Behavior.rmediumbase, false, 0 + 44, angle + a + 20, Vel, Color.White));
+                Sprites.Add(new MSprite(T_Base, Base2bCenter, Loc, left ? Behavior.base2l : Behavior.base2r, false, 0 + 44, angle + a + 20, Vel, Color.White));
                 Sprites.Add(new MSprite(T_Gun, GunCenter, Loc, Behavior.gun, false, 0 + 44, 0, Vel, Color.White));
-                Sprites.Add(new MSprite(T_Base, Base2aCenter, Loc, left ? Behavior.lmediumbase : Behavior.rmediumbase, false, 0 + 44, angle + a - 20, Vel, Color.White));
+                Sprites.Add(new MSprite(T_Base, Base2aCenter, Loc, left ? Behavior.base2l : Behavior.base2r, false, 0 + 44, angle + a - 20, Vel, Color.White));
                 Sprites.Add(new MSprite(T_Gun, GunCenter, Loc, Behavior.gun, false, 0 + 44, 0, Vel, Color.White));
             }
 
@@ -78,17 +102,17 @@ namespace MonstersInSpace
 
         protected void AddBigStar(Vector2 Loc, bool left, int angle, Vector2 Vel)
         {
-            Sprites.Add(new MSprite(T_Star, StarCenter, Loc, left ? Behavior.lbigstar : Behavior.rbigstar, false, 0, angle, Vel, Color.White));
+            Sprites.Add(new MSprite(T_Star, StarCenter, Loc, left ? Behavior.star3l : Behavior.star3r, false, 0, angle, Vel, Color.White));
 
             for (int a = 36; a < 360; a += 72)
             {
                 // Big stars put three bases per slot at -20, 0 and +20 degrees, giving fifteen
                 // bases and fifteen guns.
-                Sprites.Add(new MSprite(T_Base, Base3cCenter, Loc, left ? Behavior.lbigbase : Behavior.rbigbase, false, 0 + 44, angle + a + 20, Vel, Color.White));
+                Sprites.Add(new MSprite(T_Base, Base3cCenter, Loc, left ? Behavior.base3l : Behavior.base3r, false, 0 + 44, angle + a + 20, Vel, Color.White));
                 Sprites.Add(new MSprite(T_Gun, GunCenter, Loc, Behavior.gun, false, 0 + 44, 0, Vel, Color.White));
-                Sprites.Add(new MSprite(T_Base, Base3bCenter, Loc, left ? Behavior.lbigbase : Behavior.rbigbase, false, 0 + 44, angle + a, Vel, Color.White));
+                Sprites.Add(new MSprite(T_Base, Base3bCenter, Loc, left ? Behavior.base3l : Behavior.base3r, false, 0 + 44, angle + a, Vel, Color.White));
                 Sprites.Add(new MSprite(T_Gun, GunCenter, Loc, Behavior.gun, false, 0 + 44, 0, Vel, Color.White));
-                Sprites.Add(new MSprite(T_Base, Base3aCenter, Loc, left ? Behavior.lbigbase : Behavior.rbigbase, false, 0 + 44, angle + a - 20, Vel, Color.White));
+                Sprites.Add(new MSprite(T_Base, Base3aCenter, Loc, left ? Behavior.base3l : Behavior.base3r, false, 0 + 44, angle + a - 20, Vel, Color.White));
                 Sprites.Add(new MSprite(T_Gun, GunCenter, Loc, Behavior.gun, false, 0 + 44, 0, Vel, Color.White));
             }
 

@@ -3,14 +3,9 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
-using MonstersInSpace2;
-using saves;
-using OurExtensions;
-using LevelCommunicator;
 
 using Microsoft.Xna.Framework.Media;
 
-using LevelSelect;
 
 namespace MonstersInSpace
 {

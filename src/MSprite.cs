@@ -607,10 +607,10 @@ namespace MonstersInSpace {
 				while (BB.Count < 2) BB.Add (new BoundingRect());
 				if (BS.Count < 1) BS.Add(new BoundingCircle());
 				BS[0].Center.X = L.X - C.X + 43;	BS[0].Center.Y = L.Y + C.Y - 41;	BS[0].Radius = 17;
-				BB[0].Min.X = L.X - C.X + 51;	BB[0].Min.Y = L.Y + C.Y - 27;	
-				BB[0].Max.X = L.X - C.X + 101;	BB[0].Max.Y = L.Y + C.Y - 98;	
-				BB[1].Min.X = L.X - C.X + 101;	BB[1].Min.Y = L.Y + C.Y - 55;	
-				BB[1].Max.X = L.X - C.X + 200;	BB[1].Max.Y = L.Y + C.Y - 82;	
+				BB[0].Min.X = L.X - C.X + 51;	BB[0].Min.Y = L.Y + C.Y - 98;	
+				BB[0].Max.X = L.X - C.X + 101;	BB[0].Max.Y = L.Y + C.Y - 27;	
+				BB[1].Min.X = L.X - C.X + 101;	BB[1].Min.Y = L.Y + C.Y - 82;	
+				BB[1].Max.X = L.X - C.X + 200;	BB[1].Max.Y = L.Y + C.Y - 55;	
 				break;
 			case Behavior.wires1:
 				BS.Clear();while (BB.Count < 1) BB.Add (new BoundingRect());

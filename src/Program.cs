@@ -7,6 +7,7 @@ namespace MonstersInSpace
         {
             using (Game1 game = new Game1())
             {
+                game.Components.Add(new VirtualController(game));
                 game.Run();
             }
         }
