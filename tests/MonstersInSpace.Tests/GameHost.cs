@@ -38,6 +38,9 @@ namespace MonstersInSpace.Tests
         Step current;
         bool fresh;
 
+        /// <summary>What the first frame the game drew showed: its level, menu code and sprites' kinds.</summary>
+        public (int Level, int MenuSelect, List<(Behavior, int)> Sprites) FirstFrame { get; private set; }
+
         public static string Store { get; } = Path.Combine(Path.GetTempPath(), "monstersinspace-tests-" + Environment.ProcessId);
 
         GameHost(Game game) : base(game) { UpdateOrder = int.MaxValue; DrawOrder = int.MaxValue; }
@@ -109,6 +112,8 @@ namespace MonstersInSpace.Tests
             if (!fresh) return;
             fresh = false;
             var game = (Game1)Game;
+            if (FirstFrame.Sprites == null)
+                FirstFrame = (Get<int>(game, "level"), Get<int>(game, "menuselect"), Sprites(game).ConvertAll(m => (m.B, m.HP)));
             if (current == null)
             {
                 if (!steps.TryDequeue(out current)) return;

@@ -1,4 +1,3 @@
-using System.Linq;
 using Xunit;
 using static MonstersInSpace.Tests.GameHost;
 
@@ -7,12 +6,14 @@ namespace MonstersInSpace.Tests
     public class StartTests
     {
         [Fact]
-        public void TheGameStartsOnTheLogoThenThePressStartScreen()
+        public void TheGameStartsOnTheLogoOverThePressStartScreen()
         {
-            GameHost host = Get();
-            // The attract screen (level -1) holds the logo frames and the PRESS START item (code 91).
-            Assert.True(host.Until(g => Get<int>(g, "level") == -1 && Sprites(g).Any(m => m.B == Behavior.menu && m.HP == 91)));
-            Assert.True(host.Run(g => Get<int>(g, "menuselect") == 91));
+            var first = Get().FirstFrame;
+            // The attract screen (level -1): the logo frames over the PRESS START item (code 91).
+            Assert.Equal(-1, first.Level);
+            Assert.Equal(91, first.MenuSelect);
+            Assert.Contains((Behavior.splashscreen, 0), first.Sprites);
+            Assert.Contains((Behavior.menu, 91), first.Sprites);
         }
     }
 }
