@@ -294,7 +294,7 @@ namespace MonstersInSpace
                 }
                 // Each record is read in name-then-score order. The file must have been written in
                 // the same layout by SaveScores.
-                for (int i = 0; i < 8; i++)
+                for (int i = 0; i < 5; i++)
                 {
                     for (int j = 0; j < 16; j++) HighHandles[i, j] = (byte)f.ReadByte();
                     // Each entry is 16 name bytes followed by a 4-byte big-endian score. For
