@@ -22,9 +22,9 @@ namespace MonstersInSpace.Tests
 
         static void WithGame(Action<Process, Action<string>> play)
         {
-            string display = ":" + (200 + Environment.ProcessId % 100);
-            using var xvfb = Process.Start(new ProcessStartInfo("Xvfb", display + " -screen 0 1280x1024x24") { RedirectStandardError = true });
-            Thread.Sleep(1500);
+            // Xvfb picks a free display and writes its number.
+            using var xvfb = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -screen 0 1280x1024x24") { RedirectStandardOutput = true, RedirectStandardError = true });
+            string display = ":" + xvfb.StandardOutput.ReadLine();
             var info = new ProcessStartInfo(Path.Combine(AppContext.BaseDirectory, "MonstersInSpace")) { WorkingDirectory = Path.GetTempPath() };
             info.Environment["DISPLAY"] = display;
             info.Environment["ALSOFT_DRIVERS"] = "null";
@@ -32,7 +32,8 @@ namespace MonstersInSpace.Tests
             using var game = Process.Start(info);
             try
             {
-                string window = Run("xdotool", "search --sync --onlyvisible --pid " + game.Id, display).Split('\n')[0];
+                string window = Run("timeout", "60 xdotool search --sync --onlyvisible --pid " + game.Id, display).Split('\n')[0];
+                Assert.NotEqual("", window);
                 Run("xdotool", "windowfocus --sync " + window, display);
                 play(game, key =>
                 {
@@ -45,7 +46,8 @@ namespace MonstersInSpace.Tests
             finally
             {
                 if (!game.HasExited) game.Kill();
-                xvfb.Kill();
+                Run("kill", xvfb.Id.ToString(), display);
+                xvfb.WaitForExit();
             }
         }
 
@@ -58,6 +60,7 @@ namespace MonstersInSpace.Tests
                 Assert.False(game.HasExited);
                 press("Escape");
                 Assert.True(game.WaitForExit(10000));
+                Assert.Equal(0, game.ExitCode);
             });
         }
 
@@ -66,16 +69,21 @@ namespace MonstersInSpace.Tests
         {
             WithGame((game, press) =>
             {
-                // Start leaves PRESS START once the logo is gone; then down to EXIT and choose it.
+                // Start leaves PRESS START once the logo is gone, B leaves any screen Start opened
+                // by mistake; then down to EXIT and choose it.
                 for (int tries = 0; tries < 10 && !game.HasExited; tries++)
                 {
-                    Thread.Sleep(2000);
+                    Thread.Sleep(1000);
                     press("Return");
+                    Thread.Sleep(1000);
+                    press("x");
+                    Thread.Sleep(1000);
                     for (int i = 0; i < 4; i++) press("Down");
                     press("Return");
                     game.WaitForExit(3000);
                 }
                 Assert.True(game.HasExited);
+                Assert.Equal(0, game.ExitCode);
             });
         }
     }

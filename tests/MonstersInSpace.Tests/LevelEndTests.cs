@@ -36,14 +36,15 @@ namespace MonstersInSpace.Tests
                     MSprite ship = Ship(g);
                     MSprite ring = Sprites(g).Where(m => m.isaboss).OrderBy(m => m.L.X).FirstOrDefault();
                     if (ship == null || ring == null) return 0;
-                    score = Get<int>(g, "score");
+                    if (Get<int>(g, "level") == 6) score = Get<int>(g, "score");
                     float dy = ring.L.Y - (ship.L.Y + 11);
                     return Math.Abs(dy) < 6 ? 0 : dy < 0 ? Up : Down;
                 });
                 host.Hold(3, key == 0 ? new[] { Z } : new[] { Z, key });
             }
             Assert.Equal(7, host.Run(g => Get<int>(g, "level")));
-            Assert.True(host.Run(g => Get<int>(g, "score")) >= score + 1000);
+            int after = host.Run(g => Get<int>(g, "score"));
+            Assert.True(after >= score + 1000, $"score {score} then {after}");
         }
 
         [Fact]
