@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -153,5 +154,6 @@ namespace MonstersInSpace.Tests
         public static void Set(object o, string name, object value) => o.GetType().GetField(name, Any).SetValue(o, value);
         public static object Call(object o, string name, params object[] args) => o.GetType().GetMethod(name, Any).Invoke(o, args);
         public static List<MSprite> Sprites(Game1 g) => Get<List<MSprite>>(g, "Sprites");
+        public static MSprite Ship(Game1 g) => Sprites(g).FirstOrDefault(m => m.B == Behavior.player || m.B == Behavior.playerdone);
     }
 }

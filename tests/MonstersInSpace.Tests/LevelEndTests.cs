@@ -13,7 +13,6 @@ namespace MonstersInSpace.Tests
     {
         readonly GameHost host = Get();
 
-        static MSprite Ship(Game1 g) => Sprites(g).FirstOrDefault(m => m.B == Behavior.player || m.B == Behavior.playerdone);
 
         [Fact]
         public void DestroyingTheBossStartsTheNextLevelWithTheBonusAdded()

@@ -12,7 +12,6 @@ namespace MonstersInSpace.Tests
     {
         readonly GameHost host = Get();
 
-        static MSprite Ship(Game1 g) => Sprites(g).FirstOrDefault(m => m.B == Behavior.player);
         static int Int(Game1 g, string name) => Get<int>(g, name);
 
         // Level 1 as START begins it, with the fast gun and the big orange bomb; then, where
