@@ -8,7 +8,10 @@ namespace MonstersInSpace.Tests
         [Fact]
         public void TheGameStartsOnTheLogoOverThePressStartScreen()
         {
-            var first = Get().FirstFrame;
+            GameHost host = Get();
+            // A step runs only after a frame is drawn, so the first one is recorded by then.
+            host.Hold(1);
+            var first = host.FirstFrame;
             // The attract screen (level -1): the logo frames over the PRESS START item (code 91).
             Assert.Equal(-1, first.Level);
             Assert.Equal(91, first.MenuSelect);
