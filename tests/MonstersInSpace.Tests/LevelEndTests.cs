@@ -49,11 +49,19 @@ namespace MonstersInSpace.Tests
         [Fact]
         public void AfterLevelSevenTheWonGameShowsTheTableAndALeadsToTheTitle()
         {
-            host.Do(g => { Set(g, "level", 0); Call(g, "InitLevel"); Set(g, "score", 5000); Set(g, "level", 8); Call(g, "InitLevel"); });
+            int score = 0;
+            host.Do(g =>
+            {
+                Set(g, "level", 0); Call(g, "InitLevel");
+                // A score above the table's top, whatever earlier games left in it.
+                score = Get<int[]>(g, "HighScores")[0] + 10;
+                Set(g, "score", score); Set(g, "level", 8); Call(g, "InitLevel");
+            });
             // No boss: the ship departs at once and ends the game at the sign, entering its score.
             Assert.True(host.Until(g => Ship(g) == null, 1500));
             Assert.Equal(8, host.Run(g => Get<int>(g, "level")));
-            Assert.Contains(6000, host.Run(g => Get<int[]>(g, "HighScores")));
+            // The departing ship earned the boss bonus on the way.
+            Assert.Equal(score + 1000, host.Run(g => Get<int[]>(g, "HighScores")[0]));
             host.Until(g => Get<double>(g, "gameoverdelay") == 0);
             host.Hold(3, Z);
             Assert.Equal(0, host.Run(g => Get<int>(g, "level")));
