@@ -1064,7 +1064,7 @@ namespace MonstersInSpace
 						Sprites[i].R = (float)Math.Atan2(off2.X - Sprites[i].L.X, Sprites[i].L.Y - off2.Y);
 						// Rotation is limited to the upper-left quarter, -3π/4 through -π/4.
 						if (Sprites[i].R > -MathHelper.PiOver4) { Sprites[i].R = -MathHelper.PiOver4; }
-						if (Sprites[i].R < -3 * MathHelper.PiOver4) { Sprites[i].R = -MathHelper.PiOver2; }
+						if (Sprites[i].R < -3 * MathHelper.PiOver4) { Sprites[i].R = -3 * MathHelper.PiOver4; }
 						break;
 
                     case Behavior.followy:

@@ -148,8 +148,8 @@ namespace MonstersInSpace {
           // the cooldown (d-1)/2, so d = 0.6 gives -0.2.
           if (shot3delay < 0.0) {
             shot3delay += gameTime.ElapsedGameTime.TotalSeconds;
-            // When the cooldown crosses zero, the charge restarts near 1.0, minus the overshoot.
-            if (shot3delay > 0.0) { shot3delay = 1.0-shot3delay; }
+            // When the cooldown crosses zero, the charge is full again.
+            if (shot3delay > 0.0) { shot3delay = 1.0; }
           } else if (shot3delay < 1.0) { shot3delay = (shot3delay - 1.0) / 2.0; }
           laseron = false;
         }

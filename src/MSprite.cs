@@ -61,13 +61,13 @@ namespace MonstersInSpace {
 			}
 
 			// Wave monsters are split into vertical bands. Below y 368 they switch to the second
-			// band and below 576 to the third. The second pair of checks reads B after the first
-			// pair may have changed it, so y 600 turns waveup into waveup2 and then waveup3. The
+			// band and below 656 to the third. The second pair of checks reads B after the first
+			// pair may have changed it, so y 700 turns waveup into waveup2 and then waveup3. The
 			// monster flag above was set from the original b, which is also a wave kind.
 			if (l.Y > 368 && B == Behavior.waveup) B = Behavior.waveup2;
 			if (l.Y > 368 && B == Behavior.wavedown) B = Behavior.wavedown2;
-			if (l.Y > 576 && B == Behavior.waveup2) B = Behavior.waveup3;
-			if (l.Y > 576 && B == Behavior.wavedown2) B = Behavior.wavedown3;
+			if (l.Y > 656 && B == Behavior.waveup2) B = Behavior.waveup3;
+			if (l.Y > 656 && B == Behavior.wavedown2) B = Behavior.wavedown3;
 			// The boss and fixture flags are set from the constructor argument b, not from the
 			// band-adjusted B.
 			switch (b) {
@@ -513,16 +513,16 @@ namespace MonstersInSpace {
 				BB[0].Max.X = L.X + C.X/2 + C.X/5;	BB[0].Max.Y = L.Y + C.Y - 16;
 				BB[1].Min.X = L.X - C.X/2;	BB[1].Min.Y = L.Y - C.Y/2 - C.Y/16;
 				BB[1].Max.X = L.X - C.X/8;	BB[1].Max.Y = L.Y + C.Y - 16;
-				BS[0].Center.X = L.X + C.X/3;	BS[0].Center.Y = L.Y + C.Y/3;	BS[0].Radius = L.Y/6;
-				BS[1].Center.X = L.X - C.X/4 - C.X/20;	BS[1].Center.Y = L.Y - C.Y/2 - C.Y/16;	BS[1].Radius = L.Y/7;
-				BS[2].Center.X = L.X - C.X/2 - C.X/17;	BS[2].Center.Y = L.Y - C.Y/3 + C.Y/20;	BS[2].Radius = L.Y/7;
-				BS[3].Center.X = L.X;	BS[3].Center.Y = L.Y + C.Y/12;	BS[3].Radius = L.Y/6;
-				BS[4].Center.X = L.X + C.X/2 + C.X/10;	BS[4].Center.Y = L.Y + C.Y/3;	BS[4].Radius = L.Y/9;
-				BS[5].Center.X = L.X + C.X/2 + C.X/4;	BS[5].Center.Y = L.Y + C.Y/2;	BS[5].Radius = L.Y/9;
-				BS[6].Center.X = L.X + C.X/2 + C.X/3 - C.X/18;	BS[6].Center.Y = L.Y + C.Y/2 + C.Y/8;	BS[6].Radius = L.Y/7;
-				BS[7].Center.X = L.X - C.X/3 - C.X/8;	BS[7].Center.Y = L.Y + C.Y/4 + C.Y/8;	BS[7].Radius = L.Y/9;
-				BS[8].Center.X = L.X - C.X/3 - C.X/5;	BS[8].Center.Y = L.Y + C.Y/4 + C.Y/3;	BS[8].Radius = L.Y/9;
-				BS[9].Center.X = L.X - C.X/2 - C.X/3 + C.X/5;	BS[9].Center.Y = L.Y + C.Y/2 + C.Y/6;	BS[9].Radius = L.Y/7;
+				BS[0].Center.X = L.X + C.X/3;	BS[0].Center.Y = L.Y + C.Y/3;	BS[0].Radius = C.Y/6;
+				BS[1].Center.X = L.X - C.X/4 - C.X/20;	BS[1].Center.Y = L.Y - C.Y/2 - C.Y/16;	BS[1].Radius = C.Y/7;
+				BS[2].Center.X = L.X - C.X/2 - C.X/17;	BS[2].Center.Y = L.Y - C.Y/3 + C.Y/20;	BS[2].Radius = C.Y/7;
+				BS[3].Center.X = L.X;	BS[3].Center.Y = L.Y + C.Y/12;	BS[3].Radius = C.Y/6;
+				BS[4].Center.X = L.X + C.X/2 + C.X/10;	BS[4].Center.Y = L.Y + C.Y/3;	BS[4].Radius = C.Y/9;
+				BS[5].Center.X = L.X + C.X/2 + C.X/4;	BS[5].Center.Y = L.Y + C.Y/2;	BS[5].Radius = C.Y/9;
+				BS[6].Center.X = L.X + C.X/2 + C.X/3 - C.X/18;	BS[6].Center.Y = L.Y + C.Y/2 + C.Y/8;	BS[6].Radius = C.Y/7;
+				BS[7].Center.X = L.X - C.X/3 - C.X/8;	BS[7].Center.Y = L.Y + C.Y/4 + C.Y/8;	BS[7].Radius = C.Y/9;
+				BS[8].Center.X = L.X - C.X/3 - C.X/5;	BS[8].Center.Y = L.Y + C.Y/4 + C.Y/3;	BS[8].Radius = C.Y/9;
+				BS[9].Center.X = L.X - C.X/2 - C.X/3 + C.X/5;	BS[9].Center.Y = L.Y + C.Y/2 + C.Y/6;	BS[9].Radius = C.Y/7;
 				break;
 			case Behavior.bigfish:
 				while (BS.Count < 3) BS.Add(new BoundingCircle());

@@ -59,6 +59,16 @@ namespace MonstersInSpace.Tests
         }
 
         [Fact]
+        public void ACoralOnTheFloorIsHitOnItsBranchesNotFarAboveThem()
+        {
+            // Level 4 stands this coral (origin 150, 100) on the floor at y 924; its first circle
+            // lies at (50, 957) about its place, with a radius of a sixth of its origin's height.
+            MSprite coral = At(Behavior.coral4, 0, 924, 150, 100);
+            Assert.True(coral.Collides(At(Behavior.gunshot, 50, 940)));
+            Assert.False(coral.Collides(At(Behavior.gunshot, 50, 824)));
+        }
+
+        [Fact]
         public void TheBottomWingOfBoss5IsHitWhereItMirrorsTheTopWing()
         {
             // Origin (105, 90): the top wing's first box spans y -63..8 about its place, the bottom's 63..-8 mirrored.
@@ -73,8 +83,8 @@ namespace MonstersInSpace.Tests
         [Fact]
         public void PointsFollowTheKindAWaveHasBecome()
         {
-            // Made below y 576, a waveup becomes waveup3 and is still worth 10.
-            MSprite wave = At(Behavior.waveup, 0, 600);
+            // Made below y 656, a waveup becomes waveup3 and is still worth 10.
+            MSprite wave = At(Behavior.waveup, 0, 700);
             Assert.Equal(Behavior.waveup3, wave.B);
             Assert.Equal(10, wave.Treasure());
             Assert.Equal(50, At(Behavior.bigfish, 0, 0).Treasure());
