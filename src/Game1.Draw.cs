@@ -21,7 +21,7 @@ namespace MonstersInSpace {
 
       Vector2  player = Vector2.Zero;
       Vector2  playermove = Vector2.Zero;
-      Vector2 friends = Vector2.Zero;
+      Vector2 bossanchor = Vector2.Zero;
       Vector2  target = Vector2.Zero;
       Vector2     drops = Vector2.Zero;
       Vector2     temppos = Vector2.Zero;
@@ -351,14 +351,14 @@ namespace MonstersInSpace {
 
           if (s.B == Behavior.boss1 || s.B == Behavior.boss2topwing || s.B == Behavior.boss3bottom || s.B == Behavior.boss4headtarget || s.B == Behavior.boss5target || s.B == Behavior.boss6ring1 || s.B == Behavior.boss7body)
           {
-            friends = s.L;
+            bossanchor = s.L;
             // target becomes this frame's movement of the boss anchor, so boss lasers are shifted
             // with the boss. This relies on the anchor having been seen earlier in the same loop.
             target = s.L - target;
           }
           if (s.B == Behavior.boss7link || s.B == Behavior.boss7target || s.B == Behavior.boss7tclaw || s.B == Behavior.boss7bclaw || s.B == Behavior.boss7body)
           {
-            if (friends.X-progress.X < 1100.0f) { s.V.X = 4.0f; }
+            if (bossanchor.X-progress.X < 1100.0f) { s.V.X = 4.0f; }
           }
           // left and right start true and are cleared while certain boss parts still exist; later
           // code uses them to release the dependent parts once the controlling part is gone.
@@ -373,46 +373,46 @@ namespace MonstersInSpace {
           if (s.B == Behavior.bosslaser || s.B == Behavior.bossuplaser || s.B == Behavior.bossdownlaser || s.B == Behavior.boss1laserwarn) { s.L += target; }
           else if (s.B == Behavior.shoot2) { s.L += playermove; }
           else if (s.B == Behavior.boss1topwing || s.B == Behavior.boss1toptarget) {
-            s.L.X = friends.X + 150.0f * s.S;
-            s.L.Y = friends.Y - 120.0f * s.S;
+            s.L.X = bossanchor.X + 150.0f * s.S;
+            s.L.Y = bossanchor.Y - 120.0f * s.S;
           } else if (s.B == Behavior.boss1bottomwing || s.B == Behavior.boss1bottomtarget) {
-            s.L.X = friends.X + 150.0f * s.S;
-            s.L.Y = friends.Y + 120.0f * s.S;
+            s.L.X = bossanchor.X + 150.0f * s.S;
+            s.L.Y = bossanchor.Y + 120.0f * s.S;
           } else if (s.B == Behavior.boss2topwing || s.B == Behavior.boss2bottomwing || s.B == Behavior.boss2target) {
             temppos = s.L;
             // Boss 2 drifts toward the player's Y with weight distance/3000. For example, at X
             // 1500 the weight is 0.5, so its Y moves one third of the way to the player.
-            float wolf = (s.L.X-progress.X)/3000.0f;
-            temppos.Y = (temppos.Y + player.Y*wolf)/(wolf+1.0f);
+            float weight = (s.L.X-progress.X)/3000.0f;
+            temppos.Y = (temppos.Y + player.Y*weight)/(weight+1.0f);
             if (s.B == Behavior.boss2topwing) { target += temppos-s.L; }
 
             s.L = temppos;
-            friends = temppos;
+            bossanchor = temppos;
           } else if ((s.B == Behavior.boss3top || s.B == Behavior.boss3bottom || s.B == Behavior.bossrneedle || s.B == Behavior.bosslneedle)
                      && s.V == Vector2.Zero)
           {
-            float x = friends.X - progress.X;
+            float x = bossanchor.X - progress.X;
             // Phase within a 3000-unit scroll cycle. Parts with non-zero R run at double rate over
             // 1500 units, which gives the same 0 to 3000 range.
-            int MathIsNotMoreFun = (int)progress.X;
+            int phase = (int)progress.X;
             if (s.R == 0.0f) {
-              MathIsNotMoreFun %= 3000;
+              phase %= 3000;
             } else {
-              MathIsNotMoreFun %= 1500;
-              MathIsNotMoreFun *= 2;
+              phase %= 1500;
+              phase *= 2;
             }
             // With no anchor found (boss 3 body destroyed), the parts gain downward speed; because
             // the branch requires V to be zero, they are not repositioned again after that.
-            if (friends == Vector2.Zero) {
+            if (bossanchor == Vector2.Zero) {
               s.V.Y += scaled*15.0f;
             } else {
               // Sine wave centered on Y 640 with an amplitude of 256 and a period of 600 phase
               // units.
-              float y = 512.0f + 128.0f + (float)(Math.Sin((MathIsNotMoreFun)*Math.PI / 300.0)* 256.0f);
+              float y = 512.0f + 128.0f + (float)(Math.Sin((phase)*Math.PI / 300.0)* 256.0f);
               // From 400 to 500 units on screen the part blends linearly toward the wave, starting
               // from the player's Y early in the cycle and from the anchor's Y late in it.
-              if (x < 400.0f) { s.L.Y = friends.Y; }
-              else if (x < 500.0f) { if (MathIsNotMoreFun < 2500) { s.L.Y = (player.Y*(500.0f-x) + y*(x-400.0f)) / 100.0f; } else { s.L.Y = (friends.Y*(500.0f-x) + y*(x-400.0f)) / 100.0f; } }
+              if (x < 400.0f) { s.L.Y = bossanchor.Y; }
+              else if (x < 500.0f) { if (phase < 2500) { s.L.Y = (player.Y*(500.0f-x) + y*(x-400.0f)) / 100.0f; } else { s.L.Y = (bossanchor.Y*(500.0f-x) + y*(x-400.0f)) / 100.0f; } }
               else { s.L.Y = y; }
               if (s.B == Behavior.boss3top) { s.L.Y -= 160.0f; }
               if (s.B == Behavior.bossrneedle) { s.L.Y -= 240.0f; }
@@ -432,14 +432,14 @@ namespace MonstersInSpace {
 
           switch(s.B)
           {
-            case Behavior.boss2tooth1: s.L.X = friends.X + 120; s.L.Y = friends.Y - 190; break;
-            case Behavior.boss2tooth2: s.L.X = friends.X + 180; s.L.Y = friends.Y - 190; break;
-            case Behavior.boss2tooth3: s.L.X = friends.X + 240; s.L.Y = friends.Y - 190; break;
-            case Behavior.boss2tooth4: s.L.X = friends.X + 300; s.L.Y = friends.Y - 190; break;
-            case Behavior.boss2tooth5: s.L.X = friends.X + 300; s.L.Y = friends.Y + 190; break;
-            case Behavior.boss2tooth6: s.L.X = friends.X + 240; s.L.Y = friends.Y + 190; break;
-            case Behavior.boss2tooth7: s.L.X = friends.X + 180; s.L.Y = friends.Y + 190; break;
-            case Behavior.boss2tooth8: s.L.X = friends.X + 120; s.L.Y = friends.Y + 190; break;
+            case Behavior.boss2tooth1: s.L.X = bossanchor.X + 120; s.L.Y = bossanchor.Y - 190; break;
+            case Behavior.boss2tooth2: s.L.X = bossanchor.X + 180; s.L.Y = bossanchor.Y - 190; break;
+            case Behavior.boss2tooth3: s.L.X = bossanchor.X + 240; s.L.Y = bossanchor.Y - 190; break;
+            case Behavior.boss2tooth4: s.L.X = bossanchor.X + 300; s.L.Y = bossanchor.Y - 190; break;
+            case Behavior.boss2tooth5: s.L.X = bossanchor.X + 300; s.L.Y = bossanchor.Y + 190; break;
+            case Behavior.boss2tooth6: s.L.X = bossanchor.X + 240; s.L.Y = bossanchor.Y + 190; break;
+            case Behavior.boss2tooth7: s.L.X = bossanchor.X + 180; s.L.Y = bossanchor.Y + 190; break;
+            case Behavior.boss2tooth8: s.L.X = bossanchor.X + 120; s.L.Y = bossanchor.Y + 190; break;
           }
        }
      }
@@ -455,9 +455,9 @@ namespace MonstersInSpace {
                    // of level 5 moves later sprites faster too.
                    if (progress.X > 25000.0f && progress.X < 35000.0f) { progress.X += scaled *= 6.0f; } } }
 
-     // friends stays zero when no boss anchor exists, and -progress.X is then under 2000, so the
+     // bossanchor stays zero when no boss anchor exists, and -progress.X is then under 2000, so the
      // music also switches once the boss is gone.
-     if (!pause) { if (level > 0 && friends.X - progress.X < 2000.0f && !bossmusic) {
+     if (!pause) { if (level > 0 && bossanchor.X - progress.X < 2000.0f && !bossmusic) {
          bossmusic = true; Sounds[0].Stop(); Sounds[0].Dispose(); Sounds.RemoveAt(0);
          Sounds.Insert(0, S_Boss.CreateInstance()); Sounds[0].Volume = volume; Sounds[0].IsLooped = true; Sounds[0].Play();
      } }
@@ -476,7 +476,7 @@ namespace MonstersInSpace {
 
      // Boss timers only run while the boss is within 1500 units. They are rewound after the spawn
      // loop, so every spawner sees the same negative value for one frame.
-     if (!pause) { if (friends.X-progress.X < 1500.0f)
+     if (!pause) { if (bossanchor.X-progress.X < 1500.0f)
      {
        bossdelay  -= gameTime.ElapsedGameTime.TotalSeconds;
        boss2delay -= gameTime.ElapsedGameTime.TotalSeconds;
@@ -486,17 +486,17 @@ namespace MonstersInSpace {
 
      if (!pause) { for(i = 0; i < Sprites.Count; ++i)
      {
-       int swamp = (int)progress.X;
+       int firephase = (int)progress.X;
        // Fires during the first 33 of every 250 scroll units, giving one short burst per cycle.
-       swamp %= 250;
-       if (Sprites[i].B == Behavior.miniboss2 && swamp < 33 && Sprites[i].L.Y > 1*128.0f && Sprites[i].L.Y < 7*128.0f) // rights
+       firephase %= 250;
+       if (Sprites[i].B == Behavior.miniboss2 && firephase < 33 && Sprites[i].L.Y > 1*128.0f && Sprites[i].L.Y < 7*128.0f) // rights
        {
          temppos = Sprites[i].L;
          temppos.X += 48.0f;
          Sprites.Add(new MSprite(T_BossLaserSmall, Blast3Center, temppos, Behavior.bossrightlaser, false, 1, 0, Sprites[i].V, Color.Gold));
        }
 
-       if (Sprites[i].B == Behavior.boss5target && swamp < 33 && friends.X-progress.X < 1010.0f) // lefts
+       if (Sprites[i].B == Behavior.boss5target && firephase < 33 && bossanchor.X-progress.X < 1010.0f) // lefts
        {
          temppos = Sprites[i].L;
          temppos.X -= 48.0f;
@@ -541,54 +541,54 @@ namespace MonstersInSpace {
            }
          }
        }
-       if (friends.X-progress.X < 1500.0f) {
-       swamp = (int)progress.X;
+       if (bossanchor.X-progress.X < 1500.0f) {
+       firephase = (int)progress.X;
        // The eight teeth fire in turn, 75 scroll units apart; 1 to 4 fire downward and 5 to 8
        // upward.
-       swamp %= 3000;
-       if (Sprites[i].B == Behavior.boss2tooth1 && swamp > 850 && swamp < 925)
+       firephase %= 3000;
+       if (Sprites[i].B == Behavior.boss2tooth1 && firephase > 850 && firephase < 925)
        {
          temppos = Sprites[i].L;
          temppos.Y += 120.0f;
          Sprites.Add(new MSprite(T_Boss2Laser, Boss2LaserCenter, temppos, Behavior.bossdownlaser, false, 3, 0, Vector2.Zero, Color.White));
        }
-       if (Sprites[i].B == Behavior.boss2tooth2 && swamp > 925 && swamp < 1000)
+       if (Sprites[i].B == Behavior.boss2tooth2 && firephase > 925 && firephase < 1000)
        {
          temppos = Sprites[i].L;
          temppos.Y += 120.0f;
          Sprites.Add(new MSprite(T_Boss2Laser, Boss2LaserCenter, temppos, Behavior.bossdownlaser, false, 3, 0, Vector2.Zero, Color.White));
        }
-       if (Sprites[i].B == Behavior.boss2tooth3 && swamp > 1000 && swamp < 1075)
+       if (Sprites[i].B == Behavior.boss2tooth3 && firephase > 1000 && firephase < 1075)
        {
          temppos = Sprites[i].L;
          temppos.Y += 120.0f;
          Sprites.Add(new MSprite(T_Boss2Laser, Boss2LaserCenter, temppos, Behavior.bossdownlaser, false, 3, 0, Vector2.Zero, Color.White));
        }
-       if (Sprites[i].B == Behavior.boss2tooth4 && swamp > 1075 && swamp < 1150)
+       if (Sprites[i].B == Behavior.boss2tooth4 && firephase > 1075 && firephase < 1150)
        {
          temppos = Sprites[i].L;
          temppos.Y += 120.0f;
          Sprites.Add(new MSprite(T_Boss2Laser, Boss2LaserCenter, temppos, Behavior.bossdownlaser, false, 3, 0, Vector2.Zero, Color.White));
        }
-       if (Sprites[i].B == Behavior.boss2tooth5 && swamp > 1150 && swamp < 1225)
+       if (Sprites[i].B == Behavior.boss2tooth5 && firephase > 1150 && firephase < 1225)
        {
          temppos = Sprites[i].L;
          temppos.Y -= 120.0f;
          Sprites.Add(new MSprite(T_Boss2Laser, Boss2LaserCenter, temppos, Behavior.bossuplaser, false, 3, 0, Vector2.Zero, Color.White));
        }
-       if (Sprites[i].B == Behavior.boss2tooth6 && swamp > 1225 && swamp < 1300)
+       if (Sprites[i].B == Behavior.boss2tooth6 && firephase > 1225 && firephase < 1300)
        {
          temppos = Sprites[i].L;
          temppos.Y -= 120.0f;
          Sprites.Add(new MSprite(T_Boss2Laser, Boss2LaserCenter, temppos, Behavior.bossuplaser, false, 3, 0, Vector2.Zero, Color.White));
        }
-       if (Sprites[i].B == Behavior.boss2tooth7 && swamp > 1300 && swamp < 1375)
+       if (Sprites[i].B == Behavior.boss2tooth7 && firephase > 1300 && firephase < 1375)
        {
          temppos = Sprites[i].L;
          temppos.Y -= 120.0f;
          Sprites.Add(new MSprite(T_Boss2Laser, Boss2LaserCenter, temppos, Behavior.bossuplaser, false, 3, 0, Vector2.Zero, Color.White));
        }
-       if (Sprites[i].B == Behavior.boss2tooth8 && swamp > 1375 && swamp < 1450)
+       if (Sprites[i].B == Behavior.boss2tooth8 && firephase > 1375 && firephase < 1450)
        {
          temppos = Sprites[i].L;
          temppos.Y -= 120.0f;
@@ -596,7 +596,7 @@ namespace MonstersInSpace {
        }
        if (Sprites[i].B == Behavior.boss2target && boss2delay < 0.0)     // bubbles
        {
-         temppos = friends;
+         temppos = bossanchor;
          Vector2 progmove = Vector2.Zero;
          temppos.X += 500.0f;
          progmove = player - temppos;
@@ -624,25 +624,25 @@ namespace MonstersInSpace {
          Sprites.Add(new MSprite(T_Boss1Shot, Boss1ShotCenter, temppos + progmove*10.0f, Behavior.bossbubble, false, 7, 0, progmove, Color.White));
        }
 
-       swamp = (int)progress.X;
-       swamp %= 4250;
-       if (Sprites[i].B == Behavior.boss1topwing && swamp < 2000)     // horizontals
+       firephase = (int)progress.X;
+       firephase %= 4250;
+       if (Sprites[i].B == Behavior.boss1topwing && firephase < 2000)     // horizontals
        {
-         temppos = friends;
+         temppos = bossanchor;
          temppos.X -= 240.0f;
          temppos.Y -= 105.0f;
          Sprites.Add(new MSprite(T_Blast3, Blast3Center, temppos, Behavior.bosslaser, false, 1, 0, Vector2.Zero, Color.LightGreen));
        }
-       if (Sprites[i].B == Behavior.boss1bottomwing && swamp < 2000)
+       if (Sprites[i].B == Behavior.boss1bottomwing && firephase < 2000)
        {
-         temppos = friends;
+         temppos = bossanchor;
          temppos.X -= 240.0f;
          temppos.Y += 105.0f;
          Sprites.Add(new MSprite(T_Blast3, Blast3Center, temppos, Behavior.bosslaser, false, 1, 0, Vector2.Zero, Color.LightGreen));
        }
        if (Sprites[i].B == Behavior.boss1midtarget && bossdelay < 0.0)
        {
-         temppos = friends;
+         temppos = bossanchor;
          Vector2 progmove = Vector2.Zero;
          temppos.X -= 160.0f;
          progmove = player - temppos;
@@ -650,55 +650,55 @@ namespace MonstersInSpace {
          progmove *= 10.0f;
          Sprites.Add(new MSprite(T_Boss1Shot, Boss1ShotCenter, temppos, Behavior.bossbubble, false, 3, 0, progmove, Color.White));
        }
-       if (Sprites[i].B == Behavior.boss1toptarget && swamp > 2500 && swamp < 2833 && bossdelay < 0.0)
+       if (Sprites[i].B == Behavior.boss1toptarget && firephase > 2500 && firephase < 2833 && bossdelay < 0.0)
        {
-         temppos = friends;
+         temppos = bossanchor;
          Vector2 progmove = Vector2.Zero;
          // The angle sweeps a quarter turn over 333 units, fanning the shots from the top; the
          // bottom sweep mirrors it.
-         double theta = (double)(swamp-2500) * Math.PI/333.0/2.0 + Math.PI/2.0;
+         double theta = (double)(firephase-2500) * Math.PI/333.0/2.0 + Math.PI/2.0;
          temppos.Y -= 300.0f;
          progmove.X = 0.0f - (float)Math.Sin(theta)*10.0f;
          progmove.Y = 0.0f - (float)Math.Cos(theta)*10.0f;
          Sprites.Add(new MSprite(T_Boss1Shot, Boss1ShotCenter, temppos, Behavior.bossbubble, false, 3, 0, progmove, Color.White));
        }
-       if (Sprites[i].B == Behavior.boss1bottomtarget && swamp > 2833 && swamp < 3166 && bossdelay < 0.0)
+       if (Sprites[i].B == Behavior.boss1bottomtarget && firephase > 2833 && firephase < 3166 && bossdelay < 0.0)
        {
-         temppos = friends;
+         temppos = bossanchor;
          Vector2 progmove = Vector2.Zero;
-         double theta = (double)(swamp-2833) * Math.PI/333.0/2.0 + Math.PI/2.0;
+         double theta = (double)(firephase-2833) * Math.PI/333.0/2.0 + Math.PI/2.0;
          temppos.Y += 300.0f;
          progmove.X = 0.0f - (float)Math.Sin(theta)*10.0f;
          progmove.Y = (float)Math.Cos(theta)*10.0f;
          Sprites.Add(new MSprite(T_Boss1Shot, Boss1ShotCenter, temppos, Behavior.bossbubble, false, 3, 0, progmove, Color.White));
        }
-       if (Sprites[i].B == Behavior.boss1toptarget && swamp > 3166 && swamp < 3500 && bossdelay < 0.0)
+       if (Sprites[i].B == Behavior.boss1toptarget && firephase > 3166 && firephase < 3500 && bossdelay < 0.0)
        {
-         temppos = friends;
+         temppos = bossanchor;
          Vector2 progmove = Vector2.Zero;
-         double theta = (double)(swamp-3166) * Math.PI/333.0/2.0 + Math.PI/2.0;
+         double theta = (double)(firephase-3166) * Math.PI/333.0/2.0 + Math.PI/2.0;
          temppos.Y -= 300.0f;
          progmove.X = 0.0f - (float)Math.Sin(theta)*10.0f;
          progmove.Y = 0.0f - (float)Math.Cos(theta)*10.0f;
          Sprites.Add(new MSprite(T_Boss1Shot, Boss1ShotCenter, temppos, Behavior.bossbubble, false, 3, 0, progmove, Color.White));
        }
-       if (Sprites[i].B == Behavior.boss1bottomtarget && swamp > 3166 && swamp < 3500 && bossdelay < 0.0)
+       if (Sprites[i].B == Behavior.boss1bottomtarget && firephase > 3166 && firephase < 3500 && bossdelay < 0.0)
        {
-         temppos = friends;
+         temppos = bossanchor;
          Vector2 progmove = Vector2.Zero;
-         double theta = (double)(swamp-3166) * Math.PI/333.0/2.0 + Math.PI/2.0;
+         double theta = (double)(firephase-3166) * Math.PI/333.0/2.0 + Math.PI/2.0;
          temppos.Y += 300.0f;
          progmove.X = 0.0f - (float)Math.Sin(theta)*10.0f;
          progmove.Y = (float)Math.Cos(theta)*10.0f;
          Sprites.Add(new MSprite(T_Boss1Shot, Boss1ShotCenter, temppos, Behavior.bossbubble, false, 3, 0, progmove, Color.White));
        }
 
-       swamp = (int)progress.X;
+       firephase = (int)progress.X;
        if (Sprites[i].R == 0.0f) {
-         swamp %= 3000;
+         firephase %= 3000;
        } else {
-         swamp %= 1500;
-         swamp *= 2;
+         firephase %= 1500;
+         firephase *= 2;
        }
        if (Sprites[i].B == Behavior.bossrneedle && Sprites[i].V == Vector2.Zero && boss3delay < 0.0)
        {
@@ -754,7 +754,7 @@ namespace MonstersInSpace {
        }
      } }
 
-     if (!pause) { if (friends.X-progress.X < 1500.0f) {
+     if (!pause) { if (bossanchor.X-progress.X < 1500.0f) {
        // Adding the period instead of resetting keeps the average fire rate when a frame
        // overshoots.
        if (bossdelay  < 0.0) { bossdelay += 0.33; }
@@ -824,41 +824,41 @@ namespace MonstersInSpace {
      if (level > 0)
      {
        temppos = Vector2.Zero;
-       Color guijaw = Color.White;
-       float guillotine = scale/2.0f;
+       Color guicolor = Color.White;
+       float guiscale = scale/2.0f;
 
        // bombs
 
        temppos.X = graphics.PreferredBackBufferWidth / 12;
        temppos.Y = graphics.PreferredBackBufferHeight*11 / 12;
-       if (usedupgrades == upgrades) { guijaw *= 0.5f; }
-       spriteBatch.Draw(T_GUIB, temppos, null, guijaw,
-                        0.0f, GUIBCenter, guillotine, SpriteEffects.None, 0.0f);
+       if (usedupgrades == upgrades) { guicolor *= 0.5f; }
+       spriteBatch.Draw(T_GUIB, temppos, null, guicolor,
+                        0.0f, GUIBCenter, guiscale, SpriteEffects.None, 0.0f);
 
-       temppos.X += T_GUIB.Width*guillotine;
-       spriteBatch.Draw(T_GUIBox, temppos, null, guijaw,
-                        0.0f, GUIBoxCenter, guillotine, SpriteEffects.None, 0.0f);
+       temppos.X += T_GUIB.Width*guiscale;
+       spriteBatch.Draw(T_GUIBox, temppos, null, guicolor,
+                        0.0f, GUIBoxCenter, guiscale, SpriteEffects.None, 0.0f);
        if (usedupgrades < upgrades)
        {
          // The digit is capped at 9 because only single-digit textures exist.
          i = (upgrades - usedupgrades); if (i > 9) { i = 9; }
-         spriteBatch.Draw(T_Numbers[i], temppos, null, guijaw,
-                          0.0f, NumberCenter[i], guillotine/2.0f, SpriteEffects.None, 0.0f);
+         spriteBatch.Draw(T_Numbers[i], temppos, null, guicolor,
+                          0.0f, NumberCenter[i], guiscale/2.0f, SpriteEffects.None, 0.0f);
        }
-       temppos.X += T_GUIBox.Width*guillotine*2.0f;
-       spriteBatch.Draw(T_GUILB, temppos, null, guijaw,
-                        0.0f, GUILBCenter, guillotine, SpriteEffects.None, 0.0f);
+       temppos.X += T_GUIBox.Width*guiscale*2.0f;
+       spriteBatch.Draw(T_GUILB, temppos, null, guicolor,
+                        0.0f, GUILBCenter, guiscale, SpriteEffects.None, 0.0f);
 
-       temppos.X += T_GUILB.Width*guillotine;
+       temppos.X += T_GUILB.Width*guiscale;
        for (i = 0; i < 7; ++i)
        {
-         Color guimeltdown = guijaw;
+         Color slotcolor = guicolor;
          bool guibox = false;
-         if (GUISelect != i) { guimeltdown *= 0.5f; }
+         if (GUISelect != i) { slotcolor *= 0.5f; }
          else {
            if (GUIDelay > 0.15) {
-             spriteBatch.Draw(T_GUIBox, temppos, null, guijaw,
-                              0.0f, GUIBoxCenter, guillotine*1.2f, SpriteEffects.None, 0.0f);
+             spriteBatch.Draw(T_GUIBox, temppos, null, guicolor,
+                              0.0f, GUIBoxCenter, guiscale*1.2f, SpriteEffects.None, 0.0f);
            }
          }
          switch (i) {
@@ -870,30 +870,30 @@ namespace MonstersInSpace {
            case 3: guibox = miniship; break;
            // The last slot brightens when no upgrades are left and dims when fewer than two
            // remain.
-           case 6: if (usedupgrades == upgrades) { guimeltdown *= 2.0f; }
-                   if (upgrades - usedupgrades < 2) { guimeltdown *= 0.5f; } break;
+           case 6: if (usedupgrades == upgrades) { slotcolor *= 2.0f; }
+                   if (upgrades - usedupgrades < 2) { slotcolor *= 0.5f; } break;
          }
-         spriteBatch.Draw(guibox ? T_GUIBox : T_GUI[i], temppos, null, guimeltdown,
-                          0.0f, guibox ? GUIBoxCenter : GUICenter[i], guillotine, SpriteEffects.None, 0.0f);
-         temppos.X += guibox ? T_GUIBox.Width*guillotine : T_GUI[i].Width*guillotine;
+         spriteBatch.Draw(guibox ? T_GUIBox : T_GUI[i], temppos, null, slotcolor,
+                          0.0f, guibox ? GUIBoxCenter : GUICenter[i], guiscale, SpriteEffects.None, 0.0f);
+         temppos.X += guibox ? T_GUIBox.Width*guiscale : T_GUI[i].Width*guiscale;
        }
 
-       spriteBatch.Draw(T_GUIRB, temppos, null, guijaw,
-                          0.0f, GUIRBCenter, guillotine, SpriteEffects.None, 0.0f);
+       spriteBatch.Draw(T_GUIRB, temppos, null, guicolor,
+                          0.0f, GUIRBCenter, guiscale, SpriteEffects.None, 0.0f);
 
        temppos.X = graphics.PreferredBackBufferWidth / 12;
        temppos.Y = graphics.PreferredBackBufferHeight / 12;
        spriteBatch.Draw(T_Ships[shipcolor], temppos, null, Color.White * 0.65f,
-                        0.0f, ShipCenter, guillotine*1.2f, SpriteEffects.None, 0.0f);
+                        0.0f, ShipCenter, guiscale*1.2f, SpriteEffects.None, 0.0f);
        temppos.X += 75.0f*scale;
        if (ships > 9)
        {
          spriteBatch.Draw(T_Numbers[ships/10 > 9 ? 9 : ships/10], temppos, null, Color.White * 0.75f,
-                          0.0f, NumberCenter[ships/10 > 9 ? 9 : ships/10], guillotine/2.0f, SpriteEffects.None, 0.0f);
-         temppos.X += NumberCenter[ships/10 > 9 ? 9 : ships/10].X*guillotine;
+                          0.0f, NumberCenter[ships/10 > 9 ? 9 : ships/10], guiscale/2.0f, SpriteEffects.None, 0.0f);
+         temppos.X += NumberCenter[ships/10 > 9 ? 9 : ships/10].X*guiscale;
        }
        spriteBatch.Draw(T_Numbers[ships%10], temppos, null, Color.White * 0.75f,
-                        0.0f, NumberCenter[ships%10], guillotine/2.0f, SpriteEffects.None, 0.0f);
+                        0.0f, NumberCenter[ships%10], guiscale/2.0f, SpriteEffects.None, 0.0f);
      }
 
      if (!pause) { if (level > 7 && player == Vector2.Zero && gameoverdelay < 1.5)
@@ -946,16 +946,16 @@ namespace MonstersInSpace {
          temppos.X = graphics.PreferredBackBufferWidth/2 - 50 - 35*i;
          temppos.Y = graphics.PreferredBackBufferHeight/2 + 35*i;
          // Multiplied by 10 so a trailing zero is drawn; a score of zero draws nothing.
-         int bag = HighScores[i]*10;
-         while (bag > 0)
+         int digits = HighScores[i]*10;
+         while (digits > 0)
          {
-           int iguana = bag % 10;
-           temppos.X -= (T_Numbers[iguana].Width-30.0f)/10.0f;
-           spriteBatch.Draw(T_Numbers[iguana], temppos, null, Color.White,
-                            0.0f, NumberCenter[iguana], 0.2f, SpriteEffects.None, 0.0f);
-           temppos.X -= (T_Numbers[iguana].Width-30.0f)/10.0f;
+           int digit = digits % 10;
+           temppos.X -= (T_Numbers[digit].Width-30.0f)/10.0f;
+           spriteBatch.Draw(T_Numbers[digit], temppos, null, Color.White,
+                            0.0f, NumberCenter[digit], 0.2f, SpriteEffects.None, 0.0f);
+           temppos.X -= (T_Numbers[digit].Width-30.0f)/10.0f;
 
-           bag /= 10;
+           digits /= 10;
          }
        }
      } }
@@ -1022,16 +1022,16 @@ namespace MonstersInSpace {
          }
          temppos.X = graphics.PreferredBackBufferWidth/2 - 50 - 35*i;
          temppos.Y = graphics.PreferredBackBufferHeight/2 + 35*i;
-         int bag = HighScores[i]*10;
-         while (bag > 0)
+         int digits = HighScores[i]*10;
+         while (digits > 0)
          {
-           int iguana = bag % 10;
-           temppos.X -= (T_Numbers[iguana].Width-30.0f)/10.0f;
-           spriteBatch.Draw(T_Numbers[iguana], temppos, null, Color.White,
-                            0.0f, NumberCenter[iguana], 0.2f, SpriteEffects.None, 0.0f);
-           temppos.X -= (T_Numbers[iguana].Width-30.0f)/10.0f;
+           int digit = digits % 10;
+           temppos.X -= (T_Numbers[digit].Width-30.0f)/10.0f;
+           spriteBatch.Draw(T_Numbers[digit], temppos, null, Color.White,
+                            0.0f, NumberCenter[digit], 0.2f, SpriteEffects.None, 0.0f);
+           temppos.X -= (T_Numbers[digit].Width-30.0f)/10.0f;
 
-           bag /= 10;
+           digits /= 10;
          }
        }
      } }
@@ -1039,7 +1039,7 @@ namespace MonstersInSpace {
      if (level > 0)
      {
        temppos = Vector2.Zero;
-       int cockroach = score;
+       int digits = score;
        temppos.X = graphics.PreferredBackBufferWidth*11 / 12;
        temppos.Y = graphics.PreferredBackBufferHeight/ 12;
        spriteBatch.Draw(T_Numbers[0], temppos, null, Color.White,
@@ -1047,10 +1047,10 @@ namespace MonstersInSpace {
        temppos.X -= T_Numbers[0].Width*scale/4.0f;
        // A zero is always drawn first as the rightmost digit, so the shown score is ten times
        // score.
-       while (cockroach > 0)
+       while (digits > 0)
        {
-         i = cockroach % 10;
-         cockroach /= 10;
+         i = digits % 10;
+         digits /= 10;
          spriteBatch.Draw(T_Numbers[i], temppos, null, Color.White,
                           0.0f, NumberCenter[i], scale/4.0f, SpriteEffects.None, 0.0f);
          temppos.X -= T_Numbers[i].Width*scale/4.0f;

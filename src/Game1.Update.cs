@@ -555,9 +555,9 @@ namespace MonstersInSpace
 					case 91:
 						// Start/A on the splash item does nothing while any splash-screen sprite
 						// still exists.
-						bool temppie = false;
-						foreach (MSprite m in Sprites) { if (m.B == Behavior.splashscreen) { temppie = true; } }
-						if (temppie == false)
+						bool splashleft = false;
+						foreach (MSprite m in Sprites) { if (m.B == Behavior.splashscreen) { splashleft = true; } }
+						if (splashleft == false)
 						{
 							level = 0;
 							InitLevel();
@@ -912,14 +912,14 @@ namespace MonstersInSpace
                         // moments.
                         if (Sprites[i].L.X - progress.X < 1500 && Sprites[i].L.X - progress.X > 0 && (int)(progress.X) % (100 - difficulty*30) == (int)(Sprites[i].L.Y) % (100 - difficulty * 30))
                         {
-                            Vector2 oh2 = Vector2.Zero;
-                            oh2 = off2 - Sprites[i].L;
+                            Vector2 shotvel = Vector2.Zero;
+                            shotvel = off2 - Sprites[i].L;
                             // A unit vector toward the player, scaled to 8.5 (normal) or 10
                             // (hard), with 4 added to X afterwards.
-                            oh2 /= oh2.Length();
-                            oh2 *= (8.5f + 1.5f*difficulty);
-                            oh2.X += 4;
-                            Sprites.Add(new MSprite(T_Gunshot, GunshotCenter, Sprites[i].L, Behavior.gunshot, false, 0, 0, oh2, Color.White));
+                            shotvel /= shotvel.Length();
+                            shotvel *= (8.5f + 1.5f*difficulty);
+                            shotvel.X += 4;
+                            Sprites.Add(new MSprite(T_Gunshot, GunshotCenter, Sprites[i].L, Behavior.gunshot, false, 0, 0, shotvel, Color.White));
                         }
                         break;
 					case Behavior.phead:

@@ -821,8 +821,8 @@ namespace MonstersInSpace {
 				// A bomb is discarded once it has shrunk below 0.02. Otherwise it shrinks by 0.03
 				// per frame until it reaches its floor size of HP/128.
 				if (S < 0.02) Trash = true;
-				float tool1 = (float)HP / 128;
-				if (S > tool1) S -= .03f; else S = tool1;
+				float floorsize = (float)HP / 128;
+				if (S > floorsize) S -= .03f; else S = floorsize;
 				break;
 			case Behavior.bomb1:
 			case Behavior.bomb3:
