@@ -256,7 +256,7 @@ namespace MonstersInSpace {
                 // division yields non-finite values.
                 area *= center.LengthSquared();
                 center /= center.Length();
-                center *= (float)(s.HP*s.HP*s.HP / 2);
+                center *= s.HP*s.HP*s.HP / 2;
                 center /= area*64.0f;
                 m.V += center * 1.25f;
               }
@@ -285,7 +285,7 @@ namespace MonstersInSpace {
                   center = s.L - center;
                   area *= center.LengthSquared();
                   center /= center.Length();
-                  center *= (float)(s.HP*s.HP*s.HP / 2);
+                  center *= s.HP*s.HP*s.HP / 2;
                   center /= area;
                   m.V += center*1.25f;
 
@@ -607,8 +607,7 @@ namespace MonstersInSpace {
        if (Sprites[i].B == Behavior.boss4headtarget && boss2delay < 0.0 && Sprites[i].L.X-progress.X < 1200.0f) // snake bubbles
        {
          temppos = Sprites[i].L;
-         Vector2 progmove = Vector2.Zero;
-         progmove = player - temppos;
+         Vector2 progmove = player - temppos;
          progmove /= progmove.Length();
          progmove *= 10.0f;
          Sprites.Add(new MSprite(T_Boss1Shot, Boss1ShotCenter, temppos, Behavior.bossbubble, false, 5, 0, progmove, Color.White));
@@ -616,8 +615,7 @@ namespace MonstersInSpace {
        if (Sprites[i].B == Behavior.boss7target && boss7delay < 0.0)
        {
          temppos = Sprites[i].L;
-         Vector2 progmove = Vector2.Zero;
-         progmove = player - temppos;
+         Vector2 progmove = player - temppos;
          progmove /= progmove.Length();
          progmove *= 10.0f;
          // The shot starts 100 units along its aim so it does not appear inside the boss.
@@ -656,7 +654,7 @@ namespace MonstersInSpace {
          Vector2 progmove = Vector2.Zero;
          // The angle sweeps a quarter turn over 333 units, fanning the shots from the top; the
          // bottom sweep mirrors it.
-         double theta = (double)(firephase-2500) * Math.PI/333.0/2.0 + Math.PI/2.0;
+         double theta = (firephase-2500) * Math.PI/333.0/2.0 + Math.PI/2.0;
          temppos.Y -= 300.0f;
          progmove.X = 0.0f - (float)Math.Sin(theta)*10.0f;
          progmove.Y = 0.0f - (float)Math.Cos(theta)*10.0f;
@@ -666,7 +664,7 @@ namespace MonstersInSpace {
        {
          temppos = bossanchor;
          Vector2 progmove = Vector2.Zero;
-         double theta = (double)(firephase-2833) * Math.PI/333.0/2.0 + Math.PI/2.0;
+         double theta = (firephase-2833) * Math.PI/333.0/2.0 + Math.PI/2.0;
          temppos.Y += 300.0f;
          progmove.X = 0.0f - (float)Math.Sin(theta)*10.0f;
          progmove.Y = (float)Math.Cos(theta)*10.0f;
@@ -676,7 +674,7 @@ namespace MonstersInSpace {
        {
          temppos = bossanchor;
          Vector2 progmove = Vector2.Zero;
-         double theta = (double)(firephase-3166) * Math.PI/333.0/2.0 + Math.PI/2.0;
+         double theta = (firephase-3166) * Math.PI/333.0/2.0 + Math.PI/2.0;
          temppos.Y -= 300.0f;
          progmove.X = 0.0f - (float)Math.Sin(theta)*10.0f;
          progmove.Y = 0.0f - (float)Math.Cos(theta)*10.0f;
@@ -686,7 +684,7 @@ namespace MonstersInSpace {
        {
          temppos = bossanchor;
          Vector2 progmove = Vector2.Zero;
-         double theta = (double)(firephase-3166) * Math.PI/333.0/2.0 + Math.PI/2.0;
+         double theta = (firephase-3166) * Math.PI/333.0/2.0 + Math.PI/2.0;
          temppos.Y += 300.0f;
          progmove.X = 0.0f - (float)Math.Sin(theta)*10.0f;
          progmove.Y = (float)Math.Cos(theta)*10.0f;
@@ -811,7 +809,7 @@ namespace MonstersInSpace {
          foreach (BoundingCircle b in s.BS)
          {
            temppos = Vector2.Zero;
-           float center = (float)b.Radius / 50.0f;
+           float center = b.Radius / 50.0f;
            temppos = b.Center;
            spriteBatch.Draw(T_BoundingCircle, (temppos-progress)*scale, null, Color.White,
                    0.0f, BoundingCircleCenter, center*scale, SpriteEffects.None, 0.0f);

@@ -66,10 +66,10 @@ namespace MonstersInSpace
             // and 324 plus the star's own angle.
             for (int a = 36; a < 360; a += 72)
             {
-                Sprites.Add(new MSprite(T_Base, Base1Center, Loc, left ? Behavior.base1l : Behavior.base1r, false, 0 + 44, angle + a, Vel, Color.White));
+                Sprites.Add(new MSprite(T_Base, Base1Center, Loc, left ? Behavior.base1l : Behavior.base1r, false, 44, angle + a, Vel, Color.White));
                 // Each gun is added straight after its base, so bases and guns alternate in
                 // Sprites.
-                Sprites.Add(new MSprite(T_Gun, GunCenter, Loc, Behavior.gun, false, 0 + 44, 0, Vel, Color.White));
+                Sprites.Add(new MSprite(T_Gun, GunCenter, Loc, Behavior.gun, false, 44, 0, Vel, Color.White));
             }
 
         }
@@ -87,10 +87,10 @@ namespace MonstersInSpace
             {
                 // Medium stars put two bases per slot, 20 degrees either side of the slot angle,
                 // giving ten bases and ten guns.
-                Sprites.Add(new MSprite(T_Base, Base2bCenter, Loc, left ? Behavior.base2l : Behavior.base2r, false, 0 + 44, angle + a + 20, Vel, Color.White));
-                Sprites.Add(new MSprite(T_Gun, GunCenter, Loc, Behavior.gun, false, 0 + 44, 0, Vel, Color.White));
-                Sprites.Add(new MSprite(T_Base, Base2aCenter, Loc, left ? Behavior.base2l : Behavior.base2r, false, 0 + 44, angle + a - 20, Vel, Color.White));
-                Sprites.Add(new MSprite(T_Gun, GunCenter, Loc, Behavior.gun, false, 0 + 44, 0, Vel, Color.White));
+                Sprites.Add(new MSprite(T_Base, Base2bCenter, Loc, left ? Behavior.base2l : Behavior.base2r, false, 44, angle + a + 20, Vel, Color.White));
+                Sprites.Add(new MSprite(T_Gun, GunCenter, Loc, Behavior.gun, false, 44, 0, Vel, Color.White));
+                Sprites.Add(new MSprite(T_Base, Base2aCenter, Loc, left ? Behavior.base2l : Behavior.base2r, false, 44, angle + a - 20, Vel, Color.White));
+                Sprites.Add(new MSprite(T_Gun, GunCenter, Loc, Behavior.gun, false, 44, 0, Vel, Color.White));
             }
 
         }
@@ -108,12 +108,12 @@ namespace MonstersInSpace
             {
                 // Big stars put three bases per slot at -20, 0 and +20 degrees, giving fifteen
                 // bases and fifteen guns.
-                Sprites.Add(new MSprite(T_Base, Base3cCenter, Loc, left ? Behavior.base3l : Behavior.base3r, false, 0 + 44, angle + a + 20, Vel, Color.White));
-                Sprites.Add(new MSprite(T_Gun, GunCenter, Loc, Behavior.gun, false, 0 + 44, 0, Vel, Color.White));
-                Sprites.Add(new MSprite(T_Base, Base3bCenter, Loc, left ? Behavior.base3l : Behavior.base3r, false, 0 + 44, angle + a, Vel, Color.White));
-                Sprites.Add(new MSprite(T_Gun, GunCenter, Loc, Behavior.gun, false, 0 + 44, 0, Vel, Color.White));
-                Sprites.Add(new MSprite(T_Base, Base3aCenter, Loc, left ? Behavior.base3l : Behavior.base3r, false, 0 + 44, angle + a - 20, Vel, Color.White));
-                Sprites.Add(new MSprite(T_Gun, GunCenter, Loc, Behavior.gun, false, 0 + 44, 0, Vel, Color.White));
+                Sprites.Add(new MSprite(T_Base, Base3cCenter, Loc, left ? Behavior.base3l : Behavior.base3r, false, 44, angle + a + 20, Vel, Color.White));
+                Sprites.Add(new MSprite(T_Gun, GunCenter, Loc, Behavior.gun, false, 44, 0, Vel, Color.White));
+                Sprites.Add(new MSprite(T_Base, Base3bCenter, Loc, left ? Behavior.base3l : Behavior.base3r, false, 44, angle + a, Vel, Color.White));
+                Sprites.Add(new MSprite(T_Gun, GunCenter, Loc, Behavior.gun, false, 44, 0, Vel, Color.White));
+                Sprites.Add(new MSprite(T_Base, Base3aCenter, Loc, left ? Behavior.base3l : Behavior.base3r, false, 44, angle + a - 20, Vel, Color.White));
+                Sprites.Add(new MSprite(T_Gun, GunCenter, Loc, Behavior.gun, false, 44, 0, Vel, Color.White));
             }
 
         }

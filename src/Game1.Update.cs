@@ -912,8 +912,7 @@ namespace MonstersInSpace
                         // moments.
                         if (Sprites[i].L.X - progress.X < 1500 && Sprites[i].L.X - progress.X > 0 && (int)(progress.X) % (100 - difficulty*30) == (int)(Sprites[i].L.Y) % (100 - difficulty * 30))
                         {
-                            Vector2 shotvel = Vector2.Zero;
-                            shotvel = off2 - Sprites[i].L;
+                            Vector2 shotvel = off2 - Sprites[i].L;
                             // A unit vector toward the player, scaled to 8.5 (normal) or 10
                             // (hard), with 4 added to X afterwards.
                             shotvel /= shotvel.Length();
@@ -931,8 +930,8 @@ namespace MonstersInSpace
 							
 							t = Vector2.Zero;
 							t2 = Vector2.Zero;
-							t2.X = (float)Math.Sin((double)Sprites[i].R);
-							t2.Y = -(float)Math.Cos((double)Sprites[i].R);
+							t2.X = (float)Math.Sin(Sprites[i].R);
+							t2.Y = -(float)Math.Cos(Sprites[i].R);
 							t = Sprites[i].L + (t2 * 300);
 							// The shot starts 300 units out along the head's current facing,
 							// before the facing is updated to the new aim.
@@ -999,8 +998,8 @@ namespace MonstersInSpace
 								// The four lava blobs fly at -45°, -15°, 15° and 45° from straight
 								// up, at speed 15.
 								aim = (Math.PI * a2 / 6 - Math.PI / 4);
-								t2.Y = -(float)Math.Cos((double)(aim));
-								t2.X = (float)Math.Sin((double)(aim));
+								t2.Y = -(float)Math.Cos(aim);
+								t2.X = (float)Math.Sin(aim);
 								Sprites.Add(new MSprite(T_Lava, LavaCenter, t, Behavior.lava, false, 10, 0, t2 * 15, Color.White));
 							}
 							
@@ -1044,8 +1043,8 @@ namespace MonstersInSpace
 						    if (Sprites[i].L.X - progress.X < 1500 && Sprites[i].L.X - progress.X > 0 && gundelay < 0)
 						    {
 							    t2 = Vector2.Zero;
-							    t2.X = (float)Math.Sin((double)Sprites[i].R);
-							    t2.Y = -(float)Math.Cos((double)Sprites[i].R);
+							    t2.X = (float)Math.Sin(Sprites[i].R);
+							    t2.Y = -(float)Math.Cos(Sprites[i].R);
 							    // Gun shots travel at 5 on normal and 6 on hard. Firing is gated
 							    // by the shared gundelay.
 							    Sprites.Add(new MSprite(T_Gunshot, GunshotCenter, Sprites[i].L, Behavior.gunshot, false, 0, 0, t2 * (difficulty == 1 ? 6 : 5), Color.White));
@@ -1056,8 +1055,8 @@ namespace MonstersInSpace
                         if (Sprites[i].L.X - progress.X < 1500 && Sprites[i].L.X - progress.X > 0 && biggundelay < 0)
 						{
 							t2 = Vector2.Zero;
-							t2.X = (float)Math.Sin((double)Sprites[i].R);
-							t2.Y = -(float)Math.Cos((double)Sprites[i].R);
+							t2.X = (float)Math.Sin(Sprites[i].R);
+							t2.Y = -(float)Math.Cos(Sprites[i].R);
 							// Big shots spawn 200 units out along the barrel.
 							Sprites.Add(new MSprite(T_BigShot, BigShotCenter, Sprites[i].L + (t2*200), Behavior.bossbubble, false, 10, 0, t2 * 6, Color.White));
 						}
@@ -1196,7 +1195,7 @@ namespace MonstersInSpace
 									if (m.B != Behavior.bosslaser && m.B != Behavior.bossrightlaser && m.B != Behavior.bossdownlaser && m.B != Behavior.bossuplaser)
 									{
 										Sounds.Insert(1, S_MonsterDeath.CreateInstance());
-										Sounds[1].Pan = Clampit((float)(t.X - off2.X) / 720);
+										Sounds[1].Pan = Clampit((t.X - off2.X) / 720);
 										Sounds[1].Pitch = -0.2f + ((int)m.L.X % 9 * 0.05f);
 										Sounds[1].Volume = fxvolume;
 										Sounds[1].Play();
@@ -1208,7 +1207,7 @@ namespace MonstersInSpace
                                     if (m2.B != Behavior.shoot2)
                                     {
                                         Sounds.Insert(1, S_EnemyHit.CreateInstance());
-                                        Sounds[1].Pan = Clampit((float)(m2.L.X - off2.X) / 720);
+                                        Sounds[1].Pan = Clampit((m2.L.X - off2.X) / 720);
                                         Sounds[1].Volume = fxvolume;
                                         Sounds[1].Play();
                                     }
@@ -1223,7 +1222,7 @@ namespace MonstersInSpace
 								m2.V = Vector2.Zero;
 								m2.UpdateBounding();
 								Sounds.Insert(1, S_Bomb.CreateInstance());
-								Sounds[1].Pan = Clampit((float)(m2.L.X - off2.X) / 720);
+								Sounds[1].Pan = Clampit((m2.L.X - off2.X) / 720);
 								Sounds[1].Volume = fxvolume;
 								Sounds[1].Play();
 							}
@@ -1236,7 +1235,7 @@ namespace MonstersInSpace
 								m2.V = Vector2.Zero;
 								m2.UpdateBounding();
 								Sounds.Insert(1, S_BlackHole.CreateInstance());
-								Sounds[1].Pan = Clampit((float)(m2.L.X - off2.X) / 720); 
+								Sounds[1].Pan = Clampit((m2.L.X - off2.X) / 720); 
 								Sounds[1].Volume = fxvolume;
 								Sounds[1].Play();
 							}
@@ -1253,7 +1252,7 @@ namespace MonstersInSpace
 									if (m.B != Behavior.bosslaser && m.B != Behavior.bossrightlaser && m.B != Behavior.bossdownlaser && m.B != Behavior.bossuplaser)
 									{
 										Sounds.Insert(1, S_MonsterDeath.CreateInstance());
-										Sounds[1].Pan = Clampit((float)(t.X - off2.X) / 720); 
+										Sounds[1].Pan = Clampit((t.X - off2.X) / 720); 
 										Sounds[1].Pitch = -0.2f + ((int)m.L.X % 9 * 0.05f);
 										Sounds[1].Volume = fxvolume;
 										Sounds[1].Play();
@@ -1278,7 +1277,7 @@ namespace MonstersInSpace
 								if (m.B != Behavior.bosslaser && m.B != Behavior.bossrightlaser && m.B != Behavior.bossdownlaser && m.B != Behavior.bossuplaser)
 								{
 									Sounds.Insert(1, S_MonsterDeath.CreateInstance());
-									Sounds[1].Pan = Clampit((float)(t.X - off2.X) / 720);
+									Sounds[1].Pan = Clampit((t.X - off2.X) / 720);
 									Sounds[1].Pitch = -0.2f + ((int)m.L.X % 9 * 0.05f);
 									Sounds[1].Volume = fxvolume;
 									Sounds[1].Play();
@@ -1311,7 +1310,7 @@ namespace MonstersInSpace
 									if (m.B != Behavior.bosslaser && m.B != Behavior.bossrightlaser && m.B != Behavior.bossdownlaser && m.B != Behavior.bossuplaser)
 									{
 										Sounds.Insert(1, S_MonsterDeath.CreateInstance());
-										Sounds[1].Pan = Clampit((float)(t.X - off2.X) / 720);
+										Sounds[1].Pan = Clampit((t.X - off2.X) / 720);
 										Sounds[1].Pitch = -0.2f + ((int)m.L.X % 9 * 0.05f);
 										Sounds[1].Volume = fxvolume;
 										Sounds[1].Play();
@@ -1323,7 +1322,7 @@ namespace MonstersInSpace
 									m.CM = 0.5f;
 									m2.HP = 0;
 									Sounds.Insert(1, S_EnemyHit.CreateInstance());
-									Sounds[1].Pan = Clampit((float)(m2.L.X - off2.X) / 720);
+									Sounds[1].Pan = Clampit((m2.L.X - off2.X) / 720);
 									Sounds[1].Volume = fxvolume;
 									Sounds[1].Play();
 								}
@@ -1359,7 +1358,7 @@ namespace MonstersInSpace
 									if (m.B != Behavior.bosslaser && m.B != Behavior.bossrightlaser && m.B != Behavior.bossdownlaser && m.B != Behavior.bossuplaser)
 									{
 										Sounds.Insert(1, S_MonsterDeath.CreateInstance());
-										Sounds[1].Pan = Clampit((float)(t.X - off2.X) / 720);
+										Sounds[1].Pan = Clampit((t.X - off2.X) / 720);
 										Sounds[1].Pitch = -0.2f + ((int)m.L.X % 9 * 0.05f);
 										Sounds[1].Volume = fxvolume;
 										Sounds[1].Play();
@@ -1371,7 +1370,7 @@ namespace MonstersInSpace
                                     if (m2.B != Behavior.shoot2)
                                     {
 										Sounds.Insert(1, S_EnemyHit.CreateInstance());
-										Sounds[1].Pan = Clampit((float)(m2.L.X - off2.X) / 720);
+										Sounds[1].Pan = Clampit((m2.L.X - off2.X) / 720);
 										Sounds[1].Volume = fxvolume;
 										Sounds[1].Play();
                                     }
@@ -1387,7 +1386,7 @@ namespace MonstersInSpace
 								m2.V = Vector2.Zero;
 								m2.UpdateBounding();
 								Sounds.Insert(1, S_Bomb.CreateInstance());
-								Sounds[1].Pan = Clampit((float)(m2.L.X - off2.X) / 720);
+								Sounds[1].Pan = Clampit((m2.L.X - off2.X) / 720);
 								Sounds[1].Volume = fxvolume;
 								Sounds[1].Play();
 							}
@@ -1400,7 +1399,7 @@ namespace MonstersInSpace
 								m2.V = Vector2.Zero;
 								m2.UpdateBounding();
 								Sounds.Insert(1, S_BlackHole.CreateInstance());
-								Sounds[1].Pan = Clampit((float)(m2.L.X - off2.X) / 720);
+								Sounds[1].Pan = Clampit((m2.L.X - off2.X) / 720);
 								Sounds[1].Volume = fxvolume;
 								Sounds[1].Play();
 							}
@@ -1416,7 +1415,7 @@ namespace MonstersInSpace
 									if (m.B != Behavior.bosslaser && m.B != Behavior.bossrightlaser && m.B != Behavior.bossdownlaser && m.B != Behavior.bossuplaser)
 									{
 										Sounds.Insert(1, S_MonsterDeath.CreateInstance());
-										Sounds[1].Pan = Clampit((float)(t.X - off2.X) / 720);
+										Sounds[1].Pan = Clampit((t.X - off2.X) / 720);
 										Sounds[1].Pitch = -0.2f + ((int)m.L.X % 9 * 0.05f);
 										Sounds[1].Volume = fxvolume;
 										Sounds[1].Play();
@@ -1449,7 +1448,7 @@ namespace MonstersInSpace
 									if (m.B != Behavior.bosslaser && m.B != Behavior.bossrightlaser && m.B != Behavior.bossdownlaser && m.B != Behavior.bossuplaser)
 									{
 										Sounds.Insert(1, S_MonsterDeath.CreateInstance());
-										Sounds[1].Pan = Clampit((float)(t.X - off2.X) / 720);
+										Sounds[1].Pan = Clampit((t.X - off2.X) / 720);
 										Sounds[1].Pitch = -0.2f + ((int)m.L.X % 9 * 0.05f);
 										Sounds[1].Volume = fxvolume;
 										Sounds[1].Play();
@@ -1469,7 +1468,7 @@ namespace MonstersInSpace
 									if (m.B != Behavior.bosslaser && m.B != Behavior.bossrightlaser && m.B != Behavior.bossdownlaser && m.B != Behavior.bossuplaser)
 									{
 										Sounds.Insert(1, S_MonsterDeath.CreateInstance());
-										Sounds[1].Pan = Clampit((float)(t.X - off2.X) / 720); 
+										Sounds[1].Pan = Clampit((t.X - off2.X) / 720); 
 										Sounds[1].Pitch = -0.2f + ((int)m.L.X % 9 * 0.05f);
 										Sounds[1].Volume = fxvolume;
 										Sounds[1].Play();
@@ -1481,7 +1480,7 @@ namespace MonstersInSpace
 									m.CM = 0.5f;
 									m2.HP = 0;
 									Sounds.Insert(1, S_EnemyHit.CreateInstance());
-									Sounds[1].Pan = Clampit((float)(m2.L.X - off2.X) / 720);
+									Sounds[1].Pan = Clampit((m2.L.X - off2.X) / 720);
 									Sounds[1].Volume = fxvolume;
 									Sounds[1].Play();
 								}
@@ -1509,7 +1508,7 @@ namespace MonstersInSpace
 								m2.UpdateBounding();
 								Sounds.Insert(1, S_Bomb.CreateInstance());
 								Sounds[1].Volume = fxvolume;
-								Sounds[1].Pan = Clampit((float)(m2.L.X - off2.X) / 720);
+								Sounds[1].Pan = Clampit((m2.L.X - off2.X) / 720);
 								Sounds[1].Play();
 							}
 							if (m2.B == Behavior.bomb3 && m.Collides(m2))
@@ -1521,7 +1520,7 @@ namespace MonstersInSpace
 								m2.V = Vector2.Zero;
 								m2.UpdateBounding();
 								Sounds.Insert(1, S_BlackHole.CreateInstance());
-								Sounds[1].Pan = Clampit((float)(m2.L.X - off2.X) / 720);
+								Sounds[1].Pan = Clampit((m2.L.X - off2.X) / 720);
 								Sounds[1].Volume = fxvolume;
 								Sounds[1].Play();
 							}
@@ -1545,7 +1544,7 @@ namespace MonstersInSpace
 								if (m2.B != Behavior.bosslaser && m2.B != Behavior.bossrightlaser && m2.B != Behavior.bossdownlaser && m2.B != Behavior.bossuplaser)
 								{
 									Sounds.Insert(1, S_MonsterDeath.CreateInstance());
-									Sounds[1].Pan = Clampit((float)(t.X - off2.X) / 720); 
+									Sounds[1].Pan = Clampit((t.X - off2.X) / 720); 
 									Sounds[1].Pitch = -0.2f + ((int)m.L.X % 9 * 0.05f);
 									Sounds[1].Volume = fxvolume;
 									Sounds[1].Play();
@@ -1866,7 +1865,7 @@ namespace MonstersInSpace
             if (off2 != Vector2.Zero && (GamePad.GetState(TehPlayer).Triggers.Right > 0.25 || (GamePad.GetState(TehPlayer).Triggers.Left < 0.25 && bombdeploy == true)) && (bombtype == 0 && ecount < bombupgrade + 1) && bomb1delay == 0)
             {
                 t = off2;
-                t += Bombdir * (float)(miniship ? 25 : 40);
+                t += Bombdir * (miniship ? 25 : 40);
                 switch (bombupgrade)
                 {
                     case 0:
@@ -1885,7 +1884,7 @@ namespace MonstersInSpace
             if (off2 != Vector2.Zero && (GamePad.GetState(TehPlayer).Triggers.Right > 0.25 || (GamePad.GetState(TehPlayer).Triggers.Left < 0.25 && bombdeploy == true)) && (bombtype == 2 && ecount == 0))
             {
                 t = off2;
-                t += Bombdir * (float)(miniship ? 25 : 40);
+                t += Bombdir * (miniship ? 25 : 40);
                 switch (bombupgrade)
                 {
                     case 0:

@@ -217,7 +217,7 @@ namespace MonstersInSpace {
 				// subtracting R turns the origin vector the same way the sprite is drawn. For
 				// example C = (10, 0) with R = π/2 gives length 10, angle π/2 − π/2 = 0, so
 				// relativeC = (0, 10).
-				newangle = Math.Atan2 ((double)C.X, (double)C.Y) - R;
+				newangle = Math.Atan2 (C.X, C.Y) - R;
 				relativeC.X = (float)Math.Sin (newangle) * length;
 				relativeC.Y = (float)Math.Cos (newangle) * length;
 			}
@@ -420,30 +420,30 @@ namespace MonstersInSpace {
 				break;
 			case Behavior.phead:
 				BB.Clear(); while (BS.Count < 3) BS.Add(new BoundingCircle());
-				BS[0].Center.X = L.X - relativeC.X * 0.8f + (float)Math.Sin (R + Math.PI /2) * (float)T.Width / 2 * 0.8f;
-				BS[0].Center.Y = L.Y - relativeC.Y * 0.8f - (float)Math.Cos (R + Math.PI / 2) * (float)T.Width / 2 * 0.8f;
+				BS[0].Center.X = L.X - relativeC.X * 0.8f + (float)Math.Sin (R + Math.PI /2) * T.Width / 2 * 0.8f;
+				BS[0].Center.Y = L.Y - relativeC.Y * 0.8f - (float)Math.Cos (R + Math.PI / 2) * T.Width / 2 * 0.8f;
 				BS[0].Radius = T.Width / 7 + T.Height / 7;
 
 				// The two side circles sit a third of the width to either side of the head circle
 				// and an eighth of the width forward along R.
-				BS[1].Center.X = BS[0].Center.X + (float)Math.Sin (R + Math.PI/2) * (float)T.Width / 3 + (float)Math.Sin (R) * (float)T.Width / 8;
-				BS[1].Center.Y = BS[0].Center.Y - (float)Math.Cos (R + Math.PI/2) * (float)T.Width / 3 - (float)Math.Cos (R) * (float)T.Width / 8;
+				BS[1].Center.X = BS[0].Center.X + (float)Math.Sin (R + Math.PI/2) * T.Width / 3 + (float)Math.Sin (R) * T.Width / 8;
+				BS[1].Center.Y = BS[0].Center.Y - (float)Math.Cos (R + Math.PI/2) * T.Width / 3 - (float)Math.Cos (R) * T.Width / 8;
 				BS[1].Radius = T.Width / 11  + T.Height / 11;
 
-				BS[2].Center.X = BS[0].Center.X + (float)Math.Sin (R - Math.PI/2) * (float)T.Width / 3 + (float)Math.Sin (R) * (float)T.Width / 8;
-				BS[2].Center.Y = BS[0].Center.Y - (float)Math.Cos (R - Math.PI/2) * (float)T.Width / 3 - (float)Math.Cos (R) * (float)T.Width / 8;
+				BS[2].Center.X = BS[0].Center.X + (float)Math.Sin (R - Math.PI/2) * T.Width / 3 + (float)Math.Sin (R) * T.Width / 8;
+				BS[2].Center.Y = BS[0].Center.Y - (float)Math.Cos (R - Math.PI/2) * T.Width / 3 - (float)Math.Cos (R) * T.Width / 8;
 				BS[2].Radius = T.Width / 11 + T.Height / 11;
 				break;
 			case Behavior.plink2:
 				BB.Clear(); if (BS.Count < 1) BS.Add(new BoundingCircle());
-				BS[0].Center.X = L.X - relativeC.X * 0.7f + (float)Math.Sin (R + Math.PI /2) * (float)T.Width / 2 * 0.7f;
-				BS[0].Center.Y = L.Y - relativeC.Y * 0.7f - (float)Math.Cos (R + Math.PI / 2) * (float)T.Width / 2 * 0.7f;
+				BS[0].Center.X = L.X - relativeC.X * 0.7f + (float)Math.Sin (R + Math.PI /2) * T.Width / 2 * 0.7f;
+				BS[0].Center.Y = L.Y - relativeC.Y * 0.7f - (float)Math.Cos (R + Math.PI / 2) * T.Width / 2 * 0.7f;
 				BS[0].Radius = T.Width / 5 + T.Height / 5; 
 				break;
 			case Behavior.plink3:
 				BB.Clear(); if (BS.Count < 1) BS.Add(new BoundingCircle());
-				BS[0].Center.X = L.X - relativeC.X * 0.8f + (float)Math.Sin (R + Math.PI /2) * (float)T.Width / 2 * 0.8f;
-				BS[0].Center.Y = L.Y - relativeC.Y * 0.8f - (float)Math.Cos (R + Math.PI / 2) * (float)T.Width / 2 * 0.8f;
+				BS[0].Center.X = L.X - relativeC.X * 0.8f + (float)Math.Sin (R + Math.PI /2) * T.Width / 2 * 0.8f;
+				BS[0].Center.Y = L.Y - relativeC.Y * 0.8f - (float)Math.Cos (R + Math.PI / 2) * T.Width / 2 * 0.8f;
 				BS[0].Radius = T.Width / 5 + T.Height / 5; 
 				break;
 
@@ -769,9 +769,9 @@ namespace MonstersInSpace {
 				else if (tempoffset < 41000) tempcolor = Color.Purple;
 				else tempcolor = Color.Black;
 				transition = transition/2 + 0.5f;
-				Col.R = (byte)((float)tempcolor.R*transition + (float)Color.Red.R*(1-transition));
-				Col.G = (byte)((float)tempcolor.G*transition + (float)Color.Red.G*(1-transition));
-				Col.B = (byte)((float)tempcolor.B*transition + (float)Color.Red.B*(1-transition));
+				Col.R = (byte)(tempcolor.R*transition + Color.Red.R*(1-transition));
+				Col.G = (byte)(tempcolor.G*transition + Color.Red.G*(1-transition));
+				Col.B = (byte)(tempcolor.B*transition + Color.Red.B*(1-transition));
 				if (tempoffset > 41000) CM -= 0.02f;
 				break;
 
@@ -1614,7 +1614,7 @@ namespace MonstersInSpace {
 			Vector2 relativeC = C;
 			if (R != 0) {
 				float length = C.Length();
-				double newangle = Math.Atan2 ((double)C.X, (double)C.Y) - R;
+				double newangle = Math.Atan2 (C.X, C.Y) - R;
 				relativeC.X = (float)Math.Sin (newangle) * length;
 				relativeC.Y = (float)Math.Cos (newangle) * length;
 			}
