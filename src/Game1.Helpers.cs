@@ -45,14 +45,6 @@ namespace MonstersInSpace
             return GamePad.GetState(TehPlayer).Buttons.Start == ButtonState.Pressed || GamePad.GetState(TehPlayer).Buttons.A == ButtonState.Pressed;
         }
 
-        /// <summary>
-        /// Brings an angle in radians into the range -pi to pi.
-        /// </summary>
-        float normalizeangle(float angle)
-        {
-            return MathHelper.WrapAngle(angle);
-        }
-
         protected void AddSmallStar(Vector2 Loc, bool left, int angle)
         {
             AddSmallStar(Loc, left, angle, Vector2.Zero);

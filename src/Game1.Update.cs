@@ -885,7 +885,7 @@ namespace MonstersInSpace
 						Vector2 tempcenter = Sprites[i].C;
 						tempcenter.X -= T_Base.Width / 2;
 						tempcenter.Y -= T_Base.Height / 2;
-						Sprites[i].R = normalizeangle(Sprites[i].R);
+						Sprites[i].R = MathHelper.WrapAngle(Sprites[i].R);
 						rad = Math.Atan2(tempcenter.X, tempcenter.Y) - Sprites[i].R;
 						off3.X = Sprites[i].L.X - ((float)Math.Sin(rad) * tempcenter.Length());
 						off3.Y = Sprites[i].L.Y - ((float)Math.Cos(rad) * tempcenter.Length());
@@ -1034,7 +1034,7 @@ namespace MonstersInSpace
                         Sprites[i].R = (float)Math.Atan2(off2.X - off3.X, off3.Y - off2.Y);
                         // If the aim points more than 90° away from the base's facing (-rad), it
                         // is mirrored about the base's axis and the gun does not fire that frame.
-                        if (normalizeangle(Sprites[i].R - (float)(-rad)) > Math.PI / 2 || normalizeangle(Sprites[i].R - (float)(-rad)) < -Math.PI / 2)
+                        if (MathHelper.WrapAngle(Sprites[i].R - (float)(-rad)) > Math.PI / 2 || MathHelper.WrapAngle(Sprites[i].R - (float)(-rad)) < -Math.PI / 2)
                         {
 						    Sprites[i].R = (float)(Math.PI / 2 - rad) * 2 - Sprites[i].R;
                         }
