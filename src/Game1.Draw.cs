@@ -310,7 +310,7 @@ namespace MonstersInSpace {
           {
             // Homing bomb: it seeks the nearest monster or boss between 100 and 1000 units ahead
             // on screen, unless the left trigger is held.
-            float temp = 1000000.0f;
+            float nearest = 1000000.0f;
             temppos = s.L;
             if (GamePad.GetState(TehPlayer).Triggers.Left < 0.25f)
             {
@@ -328,9 +328,9 @@ namespace MonstersInSpace {
                     loc = m.BB[0].Min*0.5f + m.BB[0].Max*0.5f;
                   }
                   float distance = (loc - s.L).LengthSquared();
-                  if (distance < temp)
+                  if (distance < nearest)
                   {
-                    temp = distance;
+                    nearest = distance;
                     temppos = loc;
                   }
                 }
@@ -809,10 +809,10 @@ namespace MonstersInSpace {
          foreach (BoundingCircle b in s.BS)
          {
            temppos = Vector2.Zero;
-           float center = b.Radius / 50.0f;
+           float circlescale = b.Radius / 50.0f;
            temppos = b.Center;
            spriteBatch.Draw(T_BoundingCircle, (temppos-progress)*scale, null, Color.White,
-                   0.0f, BoundingCircleCenter, center*scale, SpriteEffects.None, 0.0f);
+                   0.0f, BoundingCircleCenter, circlescale*scale, SpriteEffects.None, 0.0f);
          }
        }
      }
